@@ -53,6 +53,13 @@ namespace Cataloger {
             get { return this._catalogFileName; }
         }
 
+        /// <summary>
+        /// Whether WriteCatalog leaves out files of zero length
+        /// </summary>
+        public bool ExcludeZeroLengthItems {
+            set { this.excludeZeroLengthItems = value; }
+        }
+
         private void Clear () {
             this._editionFileName = null;
             this._xmlEdition = null;
@@ -164,7 +171,7 @@ namespace Cataloger {
                         // A "*.ext" pattern is compared case-insensitively against the end of the
                         // full path; any other pattern must equal the file name alone.
                         if (excludeExpression.StartsWith ("*.")) {
-                            if (testFileName.EndsWith (excludeExpression.Substring (2), StringComparison.CurrentCultureIgnoreCase)) {
+                            if (testFileName.EndsWith (excludeExpression.Substring (1), StringComparison.CurrentCultureIgnoreCase)) {
                                 // Excluded
                                 RaiseNotification (String.Format ("Excluding {0}", testFileName));
                                 testFileName = null; // Use this for the exclude flag
@@ -186,8 +193,6 @@ namespace Cataloger {
                         FileInfo fileInfo = new FileInfo (testFileName);
                         length = fileInfo.Length;
                         timestamp = fileInfo.LastWriteTimeUtc;
-                        // Uses the flag captured by LoadFromFile, not the checkbox state at the
-                        // time of writing.
                         if (fileInfo.Length == 0 && this.excludeZeroLengthItems) {
                             RaiseNotification (String.Format ("Excluding due to 0 FileLength {0}", fileName));
                             testFileName = null; // Use this for the exclude flag
@@ -214,7 +219,7 @@ namespace Cataloger {
 
             RaiseNotification (String.Format ("Writing {0}", Path.GetFullPath (this._catalogFileName)));
 
-            string prefix = this._repositoryRoot + "\\";
+            string prefix = this._repositoryRoot + Path.DirectorySeparatorChar;
             // Write catalog file
             BinaryWriter writer = null;
             int entryCount = 0;

@@ -11,8 +11,7 @@ namespace Cataloger {
             this.labelCatalogFileName.Text = string.Empty;
             this._edition = new Edition ();
             this._edition.Notification += new NotificationHandler (this._edition_Notification);
-            // Stays disabled until an edition loads; the zero-length checkbox sits inside it, so
-            // the first load always uses its initial state.
+            // Stays disabled until an edition loads
             this.groupBox1.Enabled = false;
         }
 
@@ -43,8 +42,6 @@ namespace Cataloger {
             ofd.Filter = "XML Files|*.xml";
             if (ofd.ShowDialog () == DialogResult.OK) {
                 try {
-                    // The checkbox value is captured at load; changing it later needs the edition
-                    // to be reopened.
                     this._edition.LoadFromFile (ofd.FileName, this.excludeZeroLengthFilesCheckbox.Checked);
                     // Update the UI
                     this.labelRepositoryRoot.Text = this._edition.RepositoryRoot;
@@ -63,6 +60,7 @@ namespace Cataloger {
             // Update repaints now because WriteCatalog runs on the UI thread and blocks painting
             // until it returns.
             this.Update ();
+            this._edition.ExcludeZeroLengthItems = this.excludeZeroLengthFilesCheckbox.Checked;
             this._edition.WriteCatalog ();
             this.buttonCreateCatalog.Enabled = true;
             this.Update ();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -24,6 +25,33 @@ namespace Cataloger.Tests {
             return editionFileName;
         }
 
+        /// <summary>
+        /// Makes a file under the root with the given content and a fixed write time.
+        /// </summary>
+        private void WriteFile (string name, string content) {
+            string fileName = Path.Combine (this._folder, "root", name);
+            Directory.CreateDirectory (Path.GetDirectoryName (fileName));
+            File.WriteAllText (fileName, content);
+            File.SetLastWriteTimeUtc (fileName, new DateTime (2024, 1, 2, 3, 4, 5, 678, DateTimeKind.Utc));
+        }
+
+        /// <summary>
+        /// Loads an edition of the root folder and writes its catalog as FormMain does.
+        /// </summary>
+        private List<Notification> CreateCatalog (string excludes, string includes, bool excludeZeroLengthItems) {
+            Edition edition = new Edition ();
+            List<Notification> notifications = new List<Notification> ();
+            edition.Notification += (sender, args) => notifications.Add (args);
+            edition.LoadFromFile (this.WriteEdition ("<RepositoryRoot>" + Path.Combine (this._folder, "root") + "</RepositoryRoot><CatalogFileName>" + this.CatalogFileName + "</CatalogFileName><Excludes>" + excludes + "</Excludes><Includes>" + includes + "</Includes>"), false);
+            edition.ExcludeZeroLengthItems = excludeZeroLengthItems;
+            edition.WriteCatalog ();
+            return notifications;
+        }
+
+        private string CatalogFileName {
+            get { return Path.Combine (this._folder, "catalog.txt"); }
+        }
+
         [Fact]
         public void OpenEditionReadsRepositoryAndCatalogFile () {
             Edition edition = new Edition ();
@@ -37,6 +65,49 @@ namespace Cataloger.Tests {
             Edition edition = new Edition ();
             Assert.ThrowsAny<Exception> (() => edition.LoadFromFile (this.WriteEdition ("<RepositoryRoot>/repo</RepositoryRoot>"), false));
             Assert.Null (edition.RepositoryRoot);
+        }
+
+        [Fact]
+        public void CreateCatalogWritesRelativeNamesInIncludeOrder () {
+            this.WriteFile (Path.Combine ("src", "a.cs"), "hello");
+            this.WriteFile (Path.Combine ("src", "sub", "b.cs"), "hi");
+            this.WriteFile ("README", "readme");
+            List<Notification> notifications = this.CreateCatalog ("", "<Include>src</Include><Include>README</Include>", false);
+
+            string[] lines = File.ReadAllText (this.CatalogFileName).Split (new string[] { "\r\n" }, StringSplitOptions.None);
+            Assert.Equal (4, lines.Length);
+            Assert.Equal ("", lines[3]);
+            Array.Sort (lines, 0, 2, StringComparer.Ordinal);
+            Assert.Equal ("SYNC\t" + Path.Combine ("src", "a.cs") + "\t5\t2024-01-02T03:04:05.678+00:00", lines[0]);
+            Assert.Equal ("SYNC\t" + Path.Combine ("src", "sub", "b.cs") + "\t2\t2024-01-02T03:04:05.678+00:00", lines[1]);
+            Assert.Equal ("SYNC\tREADME\t6\t2024-01-02T03:04:05.678+00:00", lines[2]);
+            Assert.Equal ("Finished. Catalog contains 3 items. 0 excluded", notifications[notifications.Count - 1].Message);
+        }
+
+        [Fact]
+        public void CreateCatalogAppliesExtensionAndExactNameExcludes () {
+            this.WriteFile ("x.pdb", "x");
+            this.WriteFile ("mongopdb", "x");
+            this.WriteFile ("Thumbs.db", "x");
+            this.CreateCatalog ("<Exclude>*.pdb</Exclude><Exclude>thumbs.db</Exclude>", "<Include>x.pdb</Include><Include>mongopdb</Include><Include>Thumbs.db</Include>", false);
+            Assert.Equal ("SYNC\tmongopdb\t1\t2024-01-02T03:04:05.678+00:00\r\n", File.ReadAllText (this.CatalogFileName));
+        }
+
+        [Theory]
+        [InlineData (false, 2)]
+        [InlineData (true, 1)]
+        public void CreateCatalogExcludesZeroLengthFilesWhenAsked (bool excludeZeroLengthItems, int expectedCount) {
+            this.WriteFile ("empty", "");
+            this.WriteFile ("full", "x");
+            this.CreateCatalog ("", "<Include>empty</Include><Include>full</Include>", excludeZeroLengthItems);
+            Assert.Equal (expectedCount, File.ReadAllLines (this.CatalogFileName).Length);
+        }
+
+        [Fact]
+        public void CreateCatalogWithMissingIncludeReportsExceptionAndWritesNothing () {
+            List<Notification> notifications = this.CreateCatalog ("", "<Include>missing</Include>", false);
+            Assert.Equal (NotificationType.Exception, notifications[notifications.Count - 1].Type);
+            Assert.False (File.Exists (this.CatalogFileName));
         }
     }
 }
