@@ -249,10 +249,10 @@ namespace Cataloger {
                 if (writer != null) {
                     writer.Close ();
                     writer = null;
+                    // Removes the partly written catalog so a failed run leaves no truncated file;
+                    // a catalog that could not be opened is left as it was.
+                    File.Delete (this._catalogFileName);
                 }
-                // Removes the partly written catalog so a failed run leaves no truncated file;
-                // File.Delete does not throw when the file is absent.
-                File.Delete (this._catalogFileName);
                 RaiseException (e.Message);
             }
         }

@@ -109,5 +109,17 @@ namespace Cataloger.Tests {
             Assert.Equal (NotificationType.Exception, notifications[notifications.Count - 1].Type);
             Assert.False (File.Exists (this.CatalogFileName));
         }
+
+        [Fact]
+        public void CreateCatalogOverLockedCatalogReportsExceptionAndKeepsIt () {
+            this.WriteFile ("a", "x");
+            File.WriteAllText (this.CatalogFileName, "old");
+            List<Notification> notifications;
+            using (new FileStream (this.CatalogFileName, FileMode.Open, FileAccess.Read, FileShare.None)) {
+                notifications = this.CreateCatalog ("", "<Include>a</Include>", false);
+            }
+            Assert.Equal (NotificationType.Exception, notifications[notifications.Count - 1].Type);
+            Assert.True (File.Exists (this.CatalogFileName));
+        }
     }
 }
