@@ -219,7 +219,7 @@ namespace Cataloger {
 
             RaiseNotification (String.Format ("Writing {0}", Path.GetFullPath (this._catalogFileName)));
 
-            string prefix = this._repositoryRoot + Path.DirectorySeparatorChar;
+            string prefix = this._repositoryRoot.TrimEnd (Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             // Write catalog file
             BinaryWriter writer = null;
             int entryCount = 0;
@@ -234,7 +234,7 @@ namespace Cataloger {
                     if (shortName.StartsWith (prefix)) {
                         shortName = shortName.Substring (prefix.Length);
                     }
-                    string line = String.Format ("SYNC\t{0}\t{1}\t{2}\r\n", shortName, catalogItem.fileSize, catalogItem.fileTime.ToString ("yyyy-MM-ddTHH:mm:ss.fffzzz", CultureInfo.InvariantCulture));
+                    string line = String.Format ("SYNC\t{0}\t{1}\t{2}\r\n", shortName, catalogItem.fileSize, new DateTimeOffset (catalogItem.fileTime).ToString ("yyyy-MM-ddTHH:mm:ss.fffzzz", CultureInfo.InvariantCulture));
                     // BinaryWriter.Write(byte[]) writes the raw bytes with no length prefix, so
                     // the file holds plain text in the system ANSI code page.
                     writer.Write (Encoding.Default.GetBytes (line));
