@@ -32,9 +32,9 @@ namespace Cataloger {
             this.labelRepositoryRoot = new System.Windows.Forms.Label ();
             this.label1 = new System.Windows.Forms.Label ();
             this.listViewEvents = new System.Windows.Forms.ListView ();
-            this.columnHeaderTimestamp = (new System.Windows.Forms.ColumnHeader ());
-            this.columnHeaderCategory = (new System.Windows.Forms.ColumnHeader ());
-            this.columnHeaderMessage = (new System.Windows.Forms.ColumnHeader ());
+            this.columnHeaderTimestamp = new System.Windows.Forms.ColumnHeader ();
+            this.columnHeaderCategory = new System.Windows.Forms.ColumnHeader ();
+            this.columnHeaderMessage = new System.Windows.Forms.ColumnHeader ();
             this.excludeZeroLengthFilesCheckbox = new System.Windows.Forms.CheckBox ();
             this.groupBox1.SuspendLayout ();
             this.SuspendLayout ();
@@ -51,8 +51,7 @@ namespace Cataloger {
             // 
             // groupBox1
             // 
-            this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles) (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBox1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.groupBox1.Controls.Add (this.excludeZeroLengthFilesCheckbox);
             this.groupBox1.Controls.Add (this.buttonCreateCatalog);
             this.groupBox1.Controls.Add (this.labelCatalogFileName);
@@ -160,7 +159,7 @@ namespace Cataloger {
             this.Controls.Add (this.listViewEvents);
             this.Controls.Add (this.groupBox1);
             this.Controls.Add (this.buttonOpenEdition);
-            this.Font = new System.Drawing.Font ("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
+            this.Font = new System.Drawing.Font ("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.Icon = ((System.Drawing.Icon) (resources.GetObject ("$this.Icon")));
             this.Name = "FormMain";
             this.Text = "Cataloger";
