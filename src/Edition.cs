@@ -74,16 +74,14 @@ namespace Cataloger {
         private void RaiseNotification (string message) {
             // If there's a listener call it.
             if (this.Notification != null) {
-                Notification notification = new Notification (message);
-                this.Notification (this, notification);
+                this.Notification (this, new Notification (message));
             }
         }
 
         private void RaiseException (string message) {
             // If there's a listener call it.
             if (this.Notification != null) {
-                Notification notification = new Notification (NotificationType.Exception, message);
-                this.Notification (this, notification);
+                this.Notification (this, new Notification (NotificationType.Exception, message));
             }
         }
 
