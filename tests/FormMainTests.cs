@@ -4,7 +4,7 @@ using Xunit;
 namespace Cataloger.Tests {
     public class FormMainTests {
         /// <summary>
-        /// The start job: the main window as Program.Main creates it, icon read from its resources.
+        /// Start: the main window as Program.Main creates it, icon read from its resources.
         /// </summary>
         [Fact]
         public void StartCreatesMainWindowWithItsIcon () {
